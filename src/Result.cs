@@ -54,10 +54,10 @@ namespace ExpSuite {
 								case 0:
 								case 1:
 								case 8:
-									lCmdStr = lCmdStr + "\r\nC{" + Proc.TStr(j + 1) + "}{" + Proc.TStr(i + 1) + ",1} = '" + MatlabQuote(LList.get_Item(i, j)) + "';";
+									lCmdStr = lCmdStr + "\r\nC{" + Proc.TStr(j + 1) + "}{" + Proc.TStr(lCount) + ",1} = '" + MatlabQuote(LList.get_Item(i, j)) + "';";
 									break;
 								default:
-									lCmdStr = lCmdStr + "\r\nC{" + Proc.TStr(j + 1) + "}(" + Proc.TStr(i + 1) + ",1) = " + LList.get_Item(i, j) + ";";
+									lCmdStr = lCmdStr + "\r\nC{" + Proc.TStr(j + 1) + "}(" + Proc.TStr(lCount) + ",1) = " + LList.get_Item(i, j) + ";";
 									break;
 							}
 						}
@@ -69,9 +69,6 @@ namespace ExpSuite {
 					// no valid items
 					lClntRet = "No valid items in item list!";
 				} else {
-					// MATLAB cells are preallocated for lCount rows, but rows are indexed by item
-					// position i+1, so skipped items leave gaps and a late finished item grows the
-					// arrays past lCount.
 					lClntRet = STIM.Matlab("C=cell(1,9); C{1}=cell(" + lCount + ",1);C{2}=cell(" + lCount + ",1);C{3}=NaN(" + lCount + ",1);C{4}=NaN(" + lCount + ",1);C{5}=NaN(" + lCount + ",1);C{6}=NaN(" + lCount + ",1);C{7}=NaN(" + lCount + ",1);C{8}=NaN(" + lCount + ",1);C{9}=cell(" + lCount + ",1);");
 				}
 				// An empty reply from STIM.Matlab is treated as success; afterwards only the word
