@@ -41,7 +41,7 @@ namespace ExpSuite {
 			} else if (!INIOptions.gblnUseMATLAB) {
 				lClntRet = "Matlab not available!";
 			} else {
-				ExpSuite.My.MyProject.Forms.frmMain.SetStatus("Plotting results...");
+				My.MyProject.Forms.frmMain.SetStatus("Plotting results...");
 				clsItemList LList = FWintern.ItemList;
 				for (i = 0; i < LList.ItemCount; i++) {
 					if (LList.get_ItemStatus(i, "") == clsItemList.Status.FinishedOK) {
@@ -78,14 +78,14 @@ namespace ExpSuite {
 					if (Strings.InStr(Strings.LCase(lClntRet), "error", CompareMethod.Binary) == 0) {
 						lClntRet = STIM.Matlab("PlotResults('" + MatlabQuote(FWintern.DataDirectory.get_Path(0)) + "', '" + MatlabQuote(FWintern.gszSettingFileName) + "', C)");
 						if (Strings.InStr(Strings.LCase(lClntRet), "error", CompareMethod.Binary) == 0) {
-							ExpSuite.My.MyProject.Forms.frmMain.SetStatus("Results plotted.");
+							My.MyProject.Forms.frmMain.SetStatus("Results plotted.");
 							return;
 						}
 					}
 				}
 			}
 
-			ExpSuite.My.MyProject.Forms.frmMain.SetStatus("Error when plotting results.");
+			My.MyProject.Forms.frmMain.SetStatus("Error when plotting results.");
 			Interaction.MsgBox(lClntRet, MsgBoxStyle.Critical, "Plot Staircase");
 		}
 
@@ -117,7 +117,7 @@ namespace ExpSuite {
 				}
 			}
 
-			Microsoft.VisualBasic.Interaction.MsgBox(lErrorMsg, MsgBoxStyle.Critical, "Get Wave Files' Durations");
+			Interaction.MsgBox(lErrorMsg, MsgBoxStyle.Critical, "Get Wave Files' Durations");
 		}
 	}
 }
