@@ -30,7 +30,7 @@ namespace ExpSuite {
 
 		/// <summary>
 		/// Reads a RIFF/WAVE file's chunks up to "data" and returns the duration in seconds;
-		/// headerOffset is set to the byte offset where the samples start.
+		/// lHeaderOffset is set to the byte offset where the samples start.
 		/// </summary>
 		public static double GetWavDuration(string szFileName, ref int lChannels, ref int lSampleRate, ref int lBitsPerSample, ref int lHeaderOffset) {
 			using (BinaryReader brWav = new BinaryReader(File.OpenRead(szFileName))) {
